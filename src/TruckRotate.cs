@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class TruckRotate : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		// Turns one degree per frame, so the speed depends on frame rate: 60 degrees a second at
+		// 60 fps.
+		transform.Rotate (0, 1, 0);
+	}
+}
