@@ -153,7 +153,7 @@ public class GameMaster : MonoBehaviour
 			float minute = Mathf.Floor(TimeLeft/60);
 
 
-			float seconds = (TimeLeft%60);
+			float seconds = Mathf.Floor(TimeLeft%60);
 
 			
 			TimerTex.text = string.Format("{0:00}:{1:00}", minute, seconds);

@@ -55,6 +55,7 @@ public class MenuMaster : MonoBehaviour {
 	if (Input.GetKey(KeyCode.Escape))
 	{
 	   PanelName = "EscapePanel";
+	   EscapePanelad = true;
 		  
 
 				// Opening the escape panel also stores music as "False" in PlayerPrefs, which
@@ -162,8 +163,8 @@ public class MenuMaster : MonoBehaviour {
 
 	}
 
-	public void GotoEnvironmentPanel(){  // Goto Level Selection Panel
-		PanelName = "LevelSeletion";
+	public void GotoEnvironmentPanel(){  // Goto Environment Panel
+		PanelName = "EnvironmentPanel";
 	}
 
 	public void DayView(){         // Select Mode Of Game Day View
@@ -178,8 +179,8 @@ public class MenuMaster : MonoBehaviour {
 		Debug.Log ("its dusk");
 		EnvironmentNo = 3;
 	}
-	public void GotoTruckSelection(){ // Goto Trailer Panel
-		PanelName = "TrailerSetting";	
+	public void GotoTruckSelection(){ // Goto Truck Panel
+		PanelName = "TruckSetting";	
 	}
 
 	public void GotoTrailerSelection(){// Goto Trailer Panel

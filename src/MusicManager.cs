@@ -67,8 +67,8 @@ public class MusicManager : MonoBehaviour {
 			MusicOn.gameObject.SetActive(true);
 			MusicOff.gameObject.SetActive(false);	
 
-			if(GetComponent<AudioSource>().isPlaying){
-				GetComponent<AudioSource> ().Pause ();	
+			if(!GetComponent<AudioSource>().isPlaying){
+				GetComponent<AudioSource> ().Play ();	
 			}
 
 
@@ -80,8 +80,8 @@ public class MusicManager : MonoBehaviour {
 			MusicOn.gameObject.SetActive(false);
 			MusicOff.gameObject.SetActive(true);
 
-			if(!GetComponent<AudioSource>().isPlaying){
-				GetComponent<AudioSource> ().Play ();	
+			if(GetComponent<AudioSource>().isPlaying){
+				GetComponent<AudioSource> ().Pause ();	
 			}	
 		}
 
