@@ -102,12 +102,10 @@ namespace UnityEngine {
 				for (int j = i + 1; j < all.Length; j++)
 					if (Enumerable.Range(0, 3).All(k => all[i].min[k] < all[j].max[k] && all[j].min[k] < all[i].max[k]))
 						now.Add((all[i], all[j]));
-			foreach (var (a, b) in now.Except(touching).ToList()) {
-				foreach (MonoBehaviour m in a.gameObject.components.OfType<MonoBehaviour>().ToArray())
-					Call(m, "OnTriggerEnter", b);
-				foreach (MonoBehaviour m in b.gameObject.components.OfType<MonoBehaviour>().ToArray())
-					Call(m, "OnTriggerEnter", a);
-			}
+			foreach (var (a, b) in now.Except(touching).ToList())
+				foreach (var (self, other) in new[] { (a, b), (b, a) })
+					foreach (MonoBehaviour m in self.gameObject.components.OfType<MonoBehaviour>().ToArray())
+						Call(m, "OnTriggerEnter", other);
 			touching = now;
 		}
 
