@@ -51,7 +51,7 @@ public partial class Host {
 				break;
 			case "show":
 				foreach (string name in word.Skip(1))
-					Console.WriteLine("{0} {1}", name, Find(name) == null ? "missing" : Find(name).activeSelf ? "active" : "inactive");
+					Console.WriteLine("{0} {1}", name, Find(name)?.activeSelf switch { true => "active", false => "inactive", null => "missing" });
 				break;
 			case "get":
 				Console.WriteLine("{0} {1} = {2}", word[1], word[2], Get(word[1], word[2]) ?? "null");
