@@ -123,6 +123,7 @@ public partial class Host {
 		game.GameOverPanel = Make("GameOverPanel");
 		game.LevelCompletPanel = Make("LevelCompletPanel");
 		game.Setting = Make("Setting");
+		game.Setting.SetActive(false);
 		game.MissionText = Make("MissionText", game.MissionDescripionPanel).AddComponent<Text>();
 		game.TimerTex = Make("TimerText", game.GamePlayPanel).AddComponent<Text>();
 		game.PlayerTruck = truck;

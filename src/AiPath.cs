@@ -9,6 +9,8 @@ public class AiPath : MonoBehaviour
 	{  
 		for (int i =0; i < waypoints.Count; i++)
 		{
+			if (!waypoints[i])
+				continue;
 			Gizmos.color = Color.red;       
 			Gizmos.DrawSphere(waypoints[i].transform.position, 1f);
 
@@ -22,7 +24,7 @@ public class AiPath : MonoBehaviour
 					Gizmos.DrawLine(waypoints[i].position, waypoints[i+1].position);
 					
 				}
-				if (i< (waypoints.Count-2))
+				if (i< (waypoints.Count-2) && waypoints[0] && waypoints[waypoints.Count-1])
 				Gizmos.DrawLine(waypoints[waypoints.Count-1].position, waypoints[0].position);
 				
 			}

@@ -33,7 +33,7 @@ public class AiPath2 : MonoBehaviour {
 				posPrev = nodes[i-1].position;
 			else if(i == 0 && nodes.Count > 1)
 				posPrev = nodes[nodes.Count-1].position;
-			Gizmos.color = Color.red;
+			Gizmos.color = lineColor;
 			Gizmos.DrawLine(pos,posPrev);
 
 		}

@@ -18,21 +18,21 @@ public class EnvironmentHander : MonoBehaviour {
 		if (MenuMaster.EnvironmentNo == 1)
 		{
 			RenderSettings.skybox = CleanSky;
-			RenderSettings.skybox.SetFloat("Exposue",1.44f);
+			RenderSettings.skybox.SetFloat("_Exposure",1.44f);
 			Sunlight.intensity = 1.2f;
 		}
 		
 		if (MenuMaster.EnvironmentNo == 2)
 		{
 			RenderSettings.skybox = StaryNight;
-			RenderSettings.skybox.SetFloat("Exposue", 0.44f);
+			RenderSettings.skybox.SetFloat("_Exposure", 0.44f);
 			Sunlight.intensity = 0.4f;
 		}
 		
 		if (MenuMaster.EnvironmentNo == 3)
 		{
 			RenderSettings.skybox = Dusk;
-			RenderSettings.skybox.SetFloat("Exposue", 0.44f);
+			RenderSettings.skybox.SetFloat("_Exposure", 0.44f);
 			Sunlight.intensity = 0.4f;
 		}
 	}

@@ -146,7 +146,8 @@ public class GameMaster : MonoBehaviour
 				PausePanel.gameObject.SetActive(false);
 				GameOverPanel.gameObject.SetActive(false);
 				LevelCompletPanel.gameObject.SetActive(false);
-				Time.timeScale = 1;
+				if (!Setting.activeSelf)
+					Time.timeScale = 1;
 
 
 			TimeLeft -= Time.deltaTime;

@@ -61,12 +61,10 @@ public class PlayerCarAi : MonoBehaviour {
 
 		RaycastHit hit;
 		Vector3 fwd = transform.TransformDirection(Vector3.forward);
-		if (Physics.Raycast (transform.position, fwd,out hit, 4))
-		{ 
-			if (hit.collider.gameObject.tag == "AiCars"|| hit.collider.gameObject.tag == "Player"|| hit.collider.gameObject.tag == "human")
-			{   
-				Debug.DrawLine (transform.position, hit.point, Color.white);
-				isRunning = false;}}
+		if (Physics.Raycast (transform.position, fwd,out hit, 4) && (hit.collider.gameObject.tag == "AiCars"|| hit.collider.gameObject.tag == "Player"|| hit.collider.gameObject.tag == "human"))
+		{   
+			Debug.DrawLine (transform.position, hit.point, Color.white);
+			isRunning = false;}
 		
 		
 		else if (!isbreak){isRunning = true;} else if (isbreak) {isRunning = false;}

@@ -92,9 +92,11 @@ public class TrailerManager : MonoBehaviour {
 	public void FreeDrive()
 	{
 		// 20 lies outside the 1 to 10 range the level buttons use. TrailerHandler treats
-		// "FreeDrive" as no trailer with the short camera.
+		// "FreeDrive" as no trailer with the short camera. Disabling this object stops Update from
+		// overwriting the choice while the scene loads.
 		LockingManagement.LevelNumber = 20;
 		TrailerSelected = "FreeDrive";
+		enabled = false;
 
 		LoadingSplash.gameObject.SetActive (true);
 		Application.LoadLevelAsync ("GamePlay");
