@@ -14,7 +14,6 @@ public class AiPath : MonoBehaviour
 			Gizmos.color = Color.red;       
 			Gizmos.DrawSphere(waypoints[i].transform.position, 1f);
 
-			Vector3 wayPos = waypoints[i].position;
 			if (i<(waypoints.Count-1)&&waypoints[i] && waypoints[i+1] && waypoints.Count > 0)
 			{
 				Gizmos.color = Color.red;       
