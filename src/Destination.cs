@@ -15,7 +15,7 @@ public class Destination : MonoBehaviour {
 	void Start () {
 		levelcompad = false;
 		Levels = new GameObject[10];
-		for (int i = 0; i < 10; i++)
+		for (int i = 0; i < Levels.Length; i++)
 		{
 			Levels[i] = GameObject.Find("Level"+(i+1));
 			
