@@ -52,7 +52,7 @@ public class PlayerCarAi : MonoBehaviour {
 	
 	void Update()
 	{
-		UpdatesMeshesPositionErotation();
+		UpdateMeshesPositionRotation();
 	}
 	
 	void FixedUpdate () 
@@ -71,8 +71,8 @@ public class PlayerCarAi : MonoBehaviour {
 
 		
 		
-		Vector3 leftray = leftRay.transform.TransformDirection(Vector3.forward);
-		if (Physics.Raycast (leftRay.transform.position, leftray,out hit, 5))
+		Vector3 leftFwd = leftRay.transform.TransformDirection(Vector3.forward);
+		if (Physics.Raycast (leftRay.transform.position, leftFwd,out hit, 5))
 		{ 
 			if (hit.collider.gameObject.tag == "AiCars"|| hit.collider.gameObject.tag == "Player"|| hit.collider.gameObject.tag == "human")
 			{   Debug.DrawLine (leftRay.transform.position, hit.point, Color.red);
@@ -83,8 +83,8 @@ public class PlayerCarAi : MonoBehaviour {
 		
 
 		
-		Vector3 rightRayy = rightRay.transform.TransformDirection(Vector3.forward);
-		if (Physics.Raycast (rightRay.transform.position, rightRayy,out hit, 5))
+		Vector3 rightFwd = rightRay.transform.TransformDirection(Vector3.forward);
+		if (Physics.Raycast (rightRay.transform.position, rightFwd,out hit, 5))
 		{ 
 			if (hit.collider.gameObject.tag == "AiCars"|| hit.collider.gameObject.tag == "Player"|| hit.collider.gameObject.tag == "human")
 			{    Debug.DrawLine (rightRay.transform.position, hit.point, Color.blue);
@@ -110,7 +110,7 @@ public class PlayerCarAi : MonoBehaviour {
 	}  
 	
 	
-	void UpdatesMeshesPositionErotation()
+	void UpdateMeshesPositionRotation()
 	{
 		for (int i = 0; i < 4; i++)
 		{
